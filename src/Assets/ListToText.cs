@@ -1,0 +1,14 @@
+using UnityEngine;
+using System.IO;
+
+public class ListToText : MonoBehaviour {
+
+    string path = Application.persistentDataPath + "/RecordMusic/1.txt";
+
+    public void Yaz()
+    {
+        StreamWriter writer = new StreamWriter(path, true);
+        writer.WriteLine("Test");
+        writer.Close();
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class Splitcek : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        
+
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        string text = this.GetComponent<Text>().text;
+        string[] kelimeler = text.Split('.');
+
+        string hac = kelimeler[0];
+        this.GetComponent<Text>().text = hac;
+
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class UcretsizAc : MonoBehaviour {
+
+    public int sayi;
+
+    void Start()
+    {
+        sayi = int.Parse((this.gameObject.name).ToString());
+    }
+    
+    public void CardakliBela()
+    {
+        GameObject.Find("secici").GetComponent<secicisistem>().numara = sayi;
+        Application.LoadLevel(2);
+    }
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.IO;
+
+public class AssestYukle : MonoBehaviour 
+{
+
+	public string path;
+	public GameObject ornek;
+
+	void Start () 
+	{
+		SistemGetir();
+	}
+
+	public void SistemGetir()
+	{
+		  path =  Application.dataPath + "/listeler";
+		DirectoryInfo dii = new DirectoryInfo (path);
+		DirectoryInfo dirInfo = new DirectoryInfo (dii.ToString());
+		
+		try
+		{
+			GameObject obje;
+			FileInfo[] siralama = dii.GetFiles ();
+
+			for (int i = 0; i < siralama.Length; i++) 
+			{
+				string kontrol = siralama [i].Name;
+				obje = Instantiate (ornek);
+				obje.transform.SetParent(GameObject.Find("Canvas/RecordPanel/bir/songs/uc").transform,false);
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol.ToString();
+				obje.GetComponent<Numaram>().no = i;
+				
+				string text =kontrol;
+				char delimiter = '.';
+				string[] substrings = text.Split(delimiter);
+				foreach (string substring in substrings)
+				{
+
+				}
+
+
+
+				string veri = substrings[0];
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = veri;
+				veri = substrings[1];
+				obje.transform.GetChild(1).gameObject.GetComponent<Text>().text = veri;
+				
+
+				
+			}
+		}
+		
+		catch (System.Exception e)
+		{
+			
+		}
+		
+		
+		
+		
+	}
+}

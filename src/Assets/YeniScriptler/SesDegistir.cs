@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class SesDegistir : MonoBehaviour {
+
+
+	public int sayim;
+	
+	void Start()
+	{
+		sayim= int.Parse((gameObject.name).ToString());
+	}
+	
+	public void PlaySound() 
+	{
+		GetComponent<Animation>().Play ();	
+
+	}
+}
