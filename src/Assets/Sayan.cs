@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Sayan : MonoBehaviour {
+
+	public int sayi;
+
+	void Awake () {
+		DontDestroyOnLoad(gameObject);
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class secicisistem : MonoBehaviour {
+
+	public int numara;
+
+	void Awake () {
+		DontDestroyOnLoad(gameObject);
+	}
+}
