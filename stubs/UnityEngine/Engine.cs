@@ -49,7 +49,7 @@ namespace UnityEngine
 		{
 			var all = new List<Component>();
 			foreach (var r in roots.ToArray())
-				Collect(r, all);
+				all.AddRange(Active(r));
 			foreach (var c in all)
 				if (!c.awoken)
 				{
@@ -110,13 +110,17 @@ namespace UnityEngine
 					Try(() => { h.OnPointerExit(new PointerEventData()); return true; });
 		}
 
-		static void Collect(GameObject o, List<Component> all)
+		// The components of an object and its children, depth first, while they are active.
+		internal static List<Component> Active(GameObject o, List<Component> all = null)
 		{
-			if (!o.activeSelf)
-				return;
-			all.AddRange(o.components);
-			foreach (var c in o.transform.children.ToArray())
-				Collect(c.gameObject, all);
+			all ??= new List<Component>();
+			if (o.activeSelf)
+			{
+				all.AddRange(o.components);
+				foreach (var c in o.transform.children.ToArray())
+					Active(c.gameObject, all);
+			}
+			return all;
 		}
 
 		static void Kill(GameObject o)
@@ -152,7 +156,7 @@ namespace UnityEngine
 			{
 				if (e is TargetInvocationException)
 					e = e.InnerException;
-				Console.WriteLine(e.GetType().Name + ": " + e.Message);
+				Console.WriteLine(e.GetType().Name + ": " + e.Message + " (" + e.TargetSite?.DeclaringType?.Name + "." + e.TargetSite?.Name + ")");
 				return false;
 			}
 		}

@@ -33,6 +33,15 @@ namespace UnityEngine
 			return kopya;
 		}
 
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (var r in Engine.roots)
+				foreach (var c in Engine.Active(r))
+					if (type.IsInstanceOfType(c))
+						return c;
+			return null;
+		}
+
 		public static void Destroy(Object obj) => Engine.destroying.Add(obj);
 
 		public static void DontDestroyOnLoad(Object target) => Engine.kept.Add((target as GameObject) ?? ((Component)target).gameObject);
@@ -67,6 +76,8 @@ namespace UnityEngine
 					return t;
 			return default;
 		}
+
+		public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
 		// What Unity's serializer does for a script in a scene: public strings, lists and arrays start empty, not null.
 		public T AddComponent<T>() where T : Component, new()
@@ -142,7 +153,7 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		internal Transform parent;
+		public Transform parent { get; private set; }
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 position;
 		public Quaternion rotation;

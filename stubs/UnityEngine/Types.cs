@@ -14,6 +14,7 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+		public override string ToString() => $"({x}, {y})";
 	}
 
 	public struct Vector3
@@ -107,16 +108,16 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public float pitch = 1;
-		float? started;
-		public bool isPlaying => started is float t && Engine.clock - t < 0.5f;
+		float? playedAt;
+		public bool isPlaying => playedAt is float t && Engine.clock - t < 0.5f;
 
 		public void Play()
 		{
-			started = Engine.clock;
+			playedAt = Engine.clock;
 			Console.WriteLine(name + " plays at pitch " + pitch);
 		}
 
-		public void Stop() => started = null;
+		public void Stop() => playedAt = null;
 	}
 
 	public class Animation : Behaviour
