@@ -7,6 +7,7 @@ public class ListToText : MonoBehaviour {
 
     public void Yaz()
     {
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
         StreamWriter writer = new StreamWriter(path, true);
         writer.WriteLine("Test");
         writer.Close();

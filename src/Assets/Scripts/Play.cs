@@ -7,7 +7,7 @@ public class Play : MonoBehaviour
 
 	void Start() 
 	{
-		Manager = GameObject.Find("SpamMerkezi");
+		Manager = GameObject.Find("Canvas/Merkez");
 		sayim= int.Parse((gameObject.name).ToString());
 	}
 

@@ -157,7 +157,7 @@ public class CaldiginiDinlet : MonoBehaviour
 					
 					if (line != null)
 					{
-						entriesSaniye = line.Split (',');
+						entriesSaniye = line.TrimEnd(',').Split (',');
 						
 						if(entriesSaniye.Length > 0)
 						{
@@ -205,7 +205,7 @@ public class CaldiginiDinlet : MonoBehaviour
 					
 					if (line != null)
 					{
-						entriesSarki = line.Split (',');
+						entriesSarki = line.TrimEnd(',').Split (',');
 						
 						if(entriesSarki.Length > 0)
 						{
@@ -253,7 +253,7 @@ public class CaldiginiDinlet : MonoBehaviour
 					
 					if (line != null)
 					{
-						string[] entriesSaniye = line.Split (',');
+						string[] entriesSaniye = line.TrimEnd(',').Split (',');
 						
 						if(entriesSaniye.Length > 0)
 						{

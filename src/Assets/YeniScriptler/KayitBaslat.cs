@@ -172,6 +172,9 @@ public class KayitBaslat : MonoBehaviour
 				
 				tikladiSaniye = saniye;
 				KayitAdi = KayitGirdisi.text;
+				SecilenSarkiListesi.Clear();
+				SaniyeListesi.Clear();
+				KacSaniyeBasilacak.Clear();
 				
 				KayitEdiyormu = true;
 				KayitGirdisi.interactable = false;
