@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,32 +36,29 @@ public static partial class Program
 		reklam.AddComponent<ReklamYukle>();
 		new GameObject("secici").AddComponent<secicisistem>();
 		Sahne(0);
+		Engine.Frame();
 	}
 
-	// Each command comes in a frame of its own, as input does in Unity.
+	// Each command is input that comes in a frame of its own, after the frame's Update, as in Unity.
 	public static void Komut(string satir)
 	{
 		var p = satir.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
-		if (p.Length == 0)
-			return;
-		Engine.Frame();
-		try
+		if (p.Length > 1 && p[0] == "wait" && float.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var saniye))
+			Engine.Run(saniye);
+		else if (p.Length > 0)
+			Engine.Frame(() => Girdi(p));
+	}
+
+	static void Girdi(string[] p)
+	{
+		switch (p[0])
 		{
-			switch (p[0])
-			{
-				case "wait": Engine.Run(float.Parse(p[1], CultureInfo.InvariantCulture)); break;
-				case "enter": Engine.PointerEnter(Bul(p[1], true)); break;
-				case "exit": Engine.PointerExit(Bul(p[1], true)); break;
-				case "click": Tikla(Bul(p[1], true), p[2]); break;
-				case "type": Yaz(Bul(p[1], true).GetComponent<InputField>(), p.Length > 2 ? p[2] : ""); break;
-				case "show": Goster(p[1], p.Length > 2 ? p[2] : null); break;
-				default: throw new ArgumentException("unknown command: " + p[0]);
-			}
-		}
-		catch (Exception e)
-		{
-			e = e is TargetInvocationException ? e.InnerException : e;
-			Console.WriteLine(e.GetType().Name + ": " + e.Message);
+			case "enter": Engine.PointerEnter(Bul(p[1], true)); break;
+			case "exit": Engine.PointerExit(Bul(p[1], true)); break;
+			case "click": Tikla(Bul(p[1], true), p[2]); break;
+			case "type": Yaz(Bul(p[1], true).GetComponent<InputField>(), p.Length > 2 ? p[2] : ""); break;
+			case "show": Goster(p[1], p.Length > 2 ? p[2] : null); break;
+			default: throw new ArgumentException("unknown command or missing argument: " + string.Join(" ", p));
 		}
 	}
 

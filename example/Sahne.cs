@@ -40,10 +40,10 @@ public static partial class Program
 			numaram.SarkiAdi = Yazi(giris, "Ad", listeler[i].Name.Split('.')[0]).text;
 			numaram.Tempo = 1;
 			var durum = giris.AddComponent<ButonDurumu>();
-			durum.UcretsizDinle = Yap("Dinle", giris);
-			durum.UcretsizAc = Yap("Ac", giris);
-			durum.ReklamButonu = Yap("ReklamButonu", giris);
-			durum.Internetyok = Yap("Internetyok", giris);
+			durum.UcretsizDinle = Gizli("Dinle", giris, null);
+			durum.UcretsizAc = Gizli("Ac", giris, null);
+			durum.ReklamButonu = Gizli("ReklamButonu", giris, null);
+			durum.Internetyok = Gizli("Internetyok", giris, "No internet");
 			giris.AddComponent<Reklam>().Yazi = Yazi(durum.ReklamButonu, "Yazi", "Watch an ad");
 			giris.AddComponent<UcretsizAc>();
 		}

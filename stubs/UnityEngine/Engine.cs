@@ -45,7 +45,8 @@ namespace UnityEngine
 				Frame();
 		}
 
-		public static void Frame()
+		// A frame; input, when given, comes after Update, as Unity's event system handles it.
+		public static void Frame(Action input = null)
 		{
 			var all = new List<Component>();
 			foreach (var r in roots.ToArray())
@@ -70,6 +71,8 @@ namespace UnityEngine
 				Physics(all);
 			}
 			Each(all, "Update");
+			if (input != null)
+				Try(() => { input(); return true; });
 			foreach (var c in all)
 				if (c is MonoBehaviour m && c.gameObject.activeInHierarchy)
 					foreach (var routine in m.coroutines.ToArray())
