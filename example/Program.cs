@@ -19,7 +19,7 @@ public static partial class Program
 			Komut(satir);
 	}
 
-	// Sets the game's folders, makes the objects kept across levels, then the first level.
+	// Sets the game's folders, makes the objects kept across levels, then the first level and runs its first frame.
 	public static void Baslat(string kayitYeri)
 	{
 		Directory.CreateDirectory(kayitYeri);
