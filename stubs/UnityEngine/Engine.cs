@@ -81,8 +81,10 @@ namespace UnityEngine
 			foreach (var o in destroying.ToArray())
 				if (o is GameObject go)
 				{
-					go.transform.SetParent(null, false);
-					roots.Remove(go);
+					if (go.transform.parent == null)
+						roots.Remove(go);
+					else
+						go.transform.parent.children.Remove(go.transform);
 					Kill(go);
 				}
 			destroying.Clear();
