@@ -49,6 +49,13 @@ public class IsTest
 	[Fact]
 	public void KaydiCalmakNotalariDusururPuanlarVeBitirir()
 	{
+		using (var eksik = new Oyun())
+		{
+			eksik.Kayit("eksik", 76);
+			File.Delete(eksik.yer + "/eksik/Saniyeler.txt");
+			eksik.Yap("click " + eksik.Girdi("eksik") + " CaldiginiDinlet.CalmaModuAktif", "wait 5");
+			Assert.Empty(eksik.Spam.SecilenSarkiListesi);
+		}
 		using var oyun = new Oyun();
 		oyun.Kayit("ezgi", 76);
 		oyun.Yap("click " + oyun.Girdi("ezgi") + " CaldiginiDinlet.CalmaModuAktif");
@@ -240,21 +247,31 @@ public class IsTest
 	[Fact]
 	public void AkorNotasiYanindakiSoloBasilincaCalar()
 	{
+		using (var dinle = new Oyun())
+		{
+			// Listening, a chord with no solo beside it sounds when it reaches the line.
+			var yalniz = Akor(dinle, "62", 2.5);
+			dinle.Yap("click Canvas/MenuPanel/1 Numaram.DinlemeModuAktif", "wait 5.5");
+			Assert.Equal(Mathf.Pow(2, 14 / 12f), yalniz.pitch);
+		}
 		using var oyun = new Oyun();
-		var akor = new GameObject("60");
-		akor.transform.position = new Vector3(400, 0, 0);
-		akor.AddComponent<AudioSource>();
-		var akorlar = oyun.Bul<AkorManager>("Canvas/Akor");
-		akorlar.SecilenSarkiListesi.AddRange(new[] { akor, akor });
-		akorlar.SaniyeListesi.AddRange(new[] { 2.0, 100 });
-		akorlar.Hazirla();
-		Program.Komut("click Canvas/MenuPanel/1 Numaram.CalmaModuAktif");
-		Program.Komut("wait 2.2");
+		var akor = Akor(oyun, "60", 2.0);
+		oyun.Yap("click Canvas/MenuPanel/1 Numaram.CalmaModuAktif", "wait 2.2");
 		Assert.True(oyun.Acik("Canvas/Akor/60"));
-		Program.Komut("wait 1.6");
-		Program.Komut("enter Canvas/Klavye/" + oyun.Spam.SecilenSarkiListesi[0].name);
-		Program.Komut("wait 0.1");
-		Assert.Equal(2, akor.GetComponent<AudioSource>().pitch);
+		oyun.Yap("wait 1.6", "enter Canvas/Klavye/" + oyun.Spam.SecilenSarkiListesi[0].name, "wait 0.1");
+		Assert.Equal(2, akor.pitch);
 		Assert.False(oyun.Acik("Canvas/Akor/60"));
+	}
+
+	// A one-chord track, as the inspector would fill AkorManager's lists.
+	static AudioSource Akor(Oyun oyun, string tus, double saniye)
+	{
+		var akor = new GameObject(tus);
+		akor.transform.position = new Vector3(400, 0, 0);
+		var akorlar = oyun.Bul<AkorManager>("Canvas/Akor");
+		akorlar.SecilenSarkiListesi.Add(akor);
+		akorlar.SaniyeListesi.Add(saniye);
+		akorlar.Hazirla();
+		return akor.AddComponent<AudioSource>();
 	}
 }

@@ -63,7 +63,8 @@ public class AkorManager : MonoBehaviour {
         {
 
             BasilmasiGerekenTus = SecilenSarkiListesi[sirano];
-            BirSonrakiGameobje = SecilenSarkiListesi[sirano+1];
+            if (sirano+1 < SecilenSarkiListesi.Count)
+                BirSonrakiGameobje = SecilenSarkiListesi[sirano+1];
         }
         YeniSaniye = GameObject.Find("Canvas/Merkez").GetComponent<SpamManager>().YeniSaniye;
     }

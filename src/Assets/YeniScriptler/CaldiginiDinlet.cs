@@ -77,9 +77,8 @@ public class CaldiginiDinlet : MonoBehaviour
 		GameObject.Find("Canvas/Panel").SetActive(false);
 		GameObject.Find("Canvas/RecordPanel").SetActive(false);
 		GameObject.Find("Canvas/MenuPanel").SetActive(false);
-		SarkiYukle();
-		SaniyeYukle();
-		SonIslem();
+		if (SarkiYukle() && SaniyeYukle())
+			SonIslem();
 	}
 
 	public void CalmaModuAktif()
@@ -105,9 +104,8 @@ public class CaldiginiDinlet : MonoBehaviour
 		GameObject.Find("Canvas/Panel").SetActive(false); 
 		GameObject.Find("Canvas/RecordPanel").SetActive(false);
 		GameObject.Find("Canvas/MenuPanel").SetActive(false);
-		SarkiYukle();
-		SaniyeYukle();
-		SonIslem();
+		if (SarkiYukle() && SaniyeYukle())
+			SonIslem();
 	}
 
 	public void SonIslem()

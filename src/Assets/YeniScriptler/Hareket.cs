@@ -87,7 +87,7 @@ public class Hareket : MonoBehaviour
 				{
 					if (AkorMerkezi.GetComponent<AkorManager>().CikanTuslar[i].name == gameObject.name)
 					{
-						objem.GetComponent<AudioSource>().pitch = Mathf.Pow (2, GameObject.Find("SoundManager").GetComponent<PlayManager> ().PitchList [numara-71] / 12.0f);
+						objem.GetComponent<AudioSource>().pitch = Mathf.Pow (2, GameObject.Find("SoundManager").GetComponent<PlayManager> ().PitchList [numara >= 65 ? numara-71 : numara-48] / 12.0f);
                         objem.GetComponent<AudioSource>().Play();
                         AkorMerkezi.GetComponent<AkorManager>().sirano++;
                         AkorMerkezi.GetComponent<AkorManager>().CikanTuslar.RemoveAt(i);
@@ -143,10 +143,9 @@ public class Hareket : MonoBehaviour
 				
 			}
 
-			else if (komutver == false)
+			else if (komutver == false && Manager.GetComponent<SpamManager>().Gruplar.Count != 0)
 			{
 				Obje = Manager.GetComponent<SpamManager>().Gruplar[0];
-				DigerObje = Obje;
 
 				hesap = saniyesi - Obje.GetComponent<Hareket>().saniyesi;
 
@@ -155,6 +154,7 @@ public class Hareket : MonoBehaviour
 				{
 					komutver = true;
 				}
+				DigerObje = Obje;
 
 				
 			}
