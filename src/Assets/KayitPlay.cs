@@ -47,7 +47,7 @@ public class KayitPlay : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
     // Use this for initialization
     void Start()
     {
-        sayim = int.Parse((this.gameObject.name).ToString());
+        sayim = int.Parse(this.gameObject.name);
 
         Manager = GameObject.Find("Canvas/Merkez");
     }

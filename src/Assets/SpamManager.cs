@@ -130,8 +130,8 @@ public class SpamManager : MonoBehaviour
 
 
         CubukTamami.SetActive(true);
-        Cubuk.GetComponent<Slider>().maxValue = SecilenSarkiListesi.Count;
-        Cubuk.GetComponent<Slider>().value = 0;
+        Cubuk.maxValue = SecilenSarkiListesi.Count;
+        Cubuk.value = 0;
 
 
         puan = 0;

@@ -64,7 +64,7 @@ public class TextToList : MonoBehaviour
         foreach (var item in saniyeler)
         {
             secilenSaniyeler.Add(item);
-            float saniyem = float.Parse((item).ToString());
+            float saniyem = float.Parse(item);
             GetComponent<SpamManager>().SaniyeListesi.Add(saniyem+2);
         }
 

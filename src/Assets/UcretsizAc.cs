@@ -7,7 +7,7 @@ public class UcretsizAc : MonoBehaviour {
 
     void Start()
     {
-        sayi = int.Parse((this.gameObject.name).ToString());
+        sayi = int.Parse(this.gameObject.name);
     }
     
     public void CardakliBela()

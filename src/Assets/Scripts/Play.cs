@@ -8,7 +8,7 @@ public class Play : MonoBehaviour
 	void Start() 
 	{
 		Manager = GameObject.Find("Canvas/Merkez");
-		sayim= int.Parse((gameObject.name).ToString());
+		sayim= int.Parse(gameObject.name);
 	}
 
 	void Update () 

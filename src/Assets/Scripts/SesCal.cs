@@ -6,7 +6,7 @@ public class SesCal : MonoBehaviour ,IPointerEnterHandler, IPointerExitHandler
 	public int sayim;
 	void Start()
 	{
-		sayim= int.Parse((gameObject.name).ToString());
+		sayim= int.Parse(gameObject.name);
 	}
 	
 	public void OnPointerEnter (PointerEventData ars)

@@ -79,7 +79,7 @@ public class AkorManager : MonoBehaviour {
             try
             {
 
-                clone = Instantiate(projectile, projectilePos, SecilenSarkiListesi[sira].GetComponent<RectTransform>().rotation) as GameObject;
+                clone = Instantiate(projectile, projectilePos, SecilenSarkiListesi[sira].GetComponent<RectTransform>().rotation);
                 clone.GetComponent<RectTransform>().sizeDelta = boyut ;
                 clone.transform.SetParent(GameObject.Find("Canvas/Akor").transform,true);
                 

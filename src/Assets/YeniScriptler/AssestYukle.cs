@@ -29,7 +29,7 @@ public class AssestYukle : MonoBehaviour
 				string kontrol = siralama [i].Name;
 				obje = Instantiate (ornek);
 				obje.transform.SetParent(GameObject.Find("Canvas/RecordPanel/bir/songs/uc").transform,false);
-				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol.ToString();
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol;
 				obje.GetComponent<Numaram>().no = i;
 				
 				string text =kontrol;

@@ -112,11 +112,11 @@ public class CaldiginiDinlet : MonoBehaviour
 	{
 		for (int i =  0; i < entriesSarki.Length;i++)
 		{
-			float deger = float.Parse(entriesSaniye[i].ToString());
+			float deger = float.Parse(entriesSaniye[i]);
 			
 			
 			
-			if(GameObject.Find(entriesSarki[i]).name == entriesSarki[i].ToString() && System.Convert.ToInt32(GameObject.Find(entriesSarki[i]).name) < 65)
+			if(GameObject.Find(entriesSarki[i]).name == entriesSarki[i] && System.Convert.ToInt32(GameObject.Find(entriesSarki[i]).name) < 65)
 			{
 				continue;
 				
@@ -259,7 +259,7 @@ public class CaldiginiDinlet : MonoBehaviour
 							float deger;
 							for (int a =0 ; a< entriesSaniye.Length;a++)
 							{
-								deger = float.Parse(entriesSaniye[a].ToString());
+								deger = float.Parse(entriesSaniye[a]);
 								GameObject.Find("Merkez").GetComponent<SpamManager>().KacSaniyeBasilacak.Add(deger);
 								
 								

@@ -150,7 +150,7 @@ public class Hareket : MonoBehaviour
 				hesap = saniyesi - Obje.GetComponent<Hareket>().saniyesi;
 
 
-				if(Obje.gameObject != DigerObje)
+				if(Obje != DigerObje)
 				{
 					komutver = true;
 				}
@@ -218,7 +218,7 @@ public class Hareket : MonoBehaviour
 		{
 			if (Manager.GetComponent<SpamManager>().dinleModu == false)
 			{
-			if (GetComponent<Hareket>().bastimi == false && gameObject.tag == "solo")
+			if (bastimi == false && gameObject.tag == "solo")
 			{
 
 				Time.timeScale = 0;

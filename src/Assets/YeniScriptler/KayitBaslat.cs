@@ -75,7 +75,7 @@ public class KayitBaslat : MonoBehaviour
 				string kontrol = siralama [i].Name;
 				obje = Instantiate (ornek);
 				obje.transform.SetParent(GameObject.Find("Canvas/RecordPanel/bir/records/uc").transform,false);
-				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol.ToString();
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol;
 				
 				
 			}

@@ -7,7 +7,7 @@ public class SesDegistir : MonoBehaviour {
 	
 	void Start()
 	{
-		sayim= int.Parse((gameObject.name).ToString());
+		sayim= int.Parse(gameObject.name);
 	}
 	
 	public void PlaySound() 
