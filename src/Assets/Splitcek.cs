@@ -15,8 +15,7 @@ public class Splitcek : MonoBehaviour {
         string text = this.GetComponent<Text>().text;
         string[] kelimeler = text.Split('.');
 
-        string hac = kelimeler[0];
-        this.GetComponent<Text>().text = hac;
+        this.GetComponent<Text>().text = kelimeler[0];
 
 
 

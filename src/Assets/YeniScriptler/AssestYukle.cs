@@ -17,7 +17,6 @@ public class AssestYukle : MonoBehaviour
 	{
 		  path =  Application.dataPath + "/listeler";
 		DirectoryInfo dii = new DirectoryInfo (path);
-		DirectoryInfo dirInfo = new DirectoryInfo (dii.ToString());
 		
 		try
 		{
@@ -32,13 +31,8 @@ public class AssestYukle : MonoBehaviour
 				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol;
 				obje.GetComponent<Numaram>().no = i;
 				
-				string text =kontrol;
 				char delimiter = '.';
-				string[] substrings = text.Split(delimiter);
-				foreach (string substring in substrings)
-				{
-
-				}
+				string[] substrings = kontrol.Split(delimiter);
 
 
 

@@ -28,9 +28,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		string kacincisi = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = kacincisi.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string veri = substrings[0];
 		
 		
@@ -60,9 +57,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		string kacincisi = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = kacincisi.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string veri = substrings[0];
 		GameObject.Find("reklam").GetComponent<Sayan>().sayi = GameObject.Find("reklam").GetComponent<Sayan>().sayi + 1;
 
@@ -86,9 +80,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		string kacincisi = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = kacincisi.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string veri = substrings[0];
 		GameObject.Find("reklam").GetComponent<Sayan>().sayi = GameObject.Find("reklam").GetComponent<Sayan>().sayi + 1;
 
@@ -137,9 +128,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		var str = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = str.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string kadi = substrings[0];
 		
 		saniyeListesi =Application.persistentDataPath+ "/" +kadi+"/"+ "Saniyeler.txt";
@@ -185,9 +173,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		var str = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = str.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string kadi = substrings[0];
 		
 		sarkiListesi = Application.persistentDataPath + "/" +kadi+"/"+ "Notalar.txt";
@@ -233,9 +218,6 @@ public class CaldiginiDinlet : MonoBehaviour
 		var str = Yazi.text;
 		char delimiter = '.';
 		string[] substrings = str.Split(delimiter);
-		foreach (string substring in substrings)
-		{
-		}
 		string kadi = substrings[0];
 		
 		kacsaniyebasilacak = Application.persistentDataPath + "/" +kadi+"/"+ "BasmaMiktarlari.txt";

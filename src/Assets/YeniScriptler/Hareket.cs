@@ -32,7 +32,6 @@ public class Hareket : MonoBehaviour
 		Manager = GameObject.Find("Canvas/Merkez/");
 		AkorMerkezi = GameObject.Find("Akor");
 		
-		Vector3 pos = new Vector3(GetComponent<RectTransform>().position.x,GetComponent<RectTransform>().position.y,0);
 		GetComponent<Rigidbody2D> ().velocity = new Vector3 (0, -200, 0);
 
 		GetComponent<BoxCollider2D>().size = GetComponent<RectTransform>().sizeDelta;
@@ -129,7 +128,6 @@ public class Hareket : MonoBehaviour
 				
 				if (Solom.GetComponent<Hareket>().bastimi == true)
 				{
-					GameObject obje = GameObject.Find("Canvas/" + numara);
 					objem.GetComponent<AudioSource>().pitch = Mathf.Pow (2, GameObject.Find("SoundManager").GetComponent<PlayManager> ().PitchList [numara-48] / 12.0f);
                     objem.GetComponent<AudioSource>().Play();
                     AkorMerkezi.GetComponent<AkorManager>().sirano++;

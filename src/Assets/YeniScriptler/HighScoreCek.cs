@@ -22,9 +22,6 @@ public class HighScoreCek : MonoBehaviour
 			string kacincisi = Yazi.text;
 			char delimiter = '.';
 			string[] substrings = kacincisi.Split(delimiter);
-			foreach (string substring in substrings)
-			{
-			}
 			string veri = substrings[0];
 			GetComponent<Text>().text = PlayerPrefs.GetInt(veri,0).ToString();
 		
