@@ -142,7 +142,7 @@ public class KayitPlay : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
 
         }
     }
-    public void OnPointerExit(PointerEventData eventDatas)
+    public void OnPointerExit(PointerEventData eventData)
     {
 
         GetComponent<Degistir>().GeriyeDon();
@@ -150,12 +150,12 @@ public class KayitPlay : MonoBehaviour, IPointerEnterHandler, IPointerExitHandle
         if (kayitEdiyormu)
         {
             biraktigiSaniye = GameObject.Find("RecordManager").GetComponent<KayitBaslat>().fark;
-            double x = biraktigiSaniye - bastigiSaniye;
-            if (x == 0)
+            double basmaSuresi = biraktigiSaniye - bastigiSaniye;
+            if (basmaSuresi == 0)
             {
-                x = 0.01f;
+                basmaSuresi = 0.01f;
             }
-            GameObject.Find("RecordManager").GetComponent<KayitBaslat>().KacSaniyeBasilacak.Add(x);
+            GameObject.Find("RecordManager").GetComponent<KayitBaslat>().KacSaniyeBasilacak.Add(basmaSuresi);
 
         }
 

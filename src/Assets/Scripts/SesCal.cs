@@ -9,13 +9,13 @@ public class SesCal : MonoBehaviour ,IPointerEnterHandler, IPointerExitHandler
 		sayim= int.Parse(gameObject.name);
 	}
 	
-	public void OnPointerEnter (PointerEventData ars)
+	public void OnPointerEnter (PointerEventData eventData)
 	{
 		GameObject.Find("SoundManager").GetComponent<PlayManager> ().PlaySound (sayim);
 		GetComponent<Degistir>().Degisim();
 	}
 
-	public void OnPointerExit (PointerEventData ars)
+	public void OnPointerExit (PointerEventData eventData)
 	{
 		GetComponent<Degistir>().GeriyeDon();
 	}

@@ -16,23 +16,23 @@ public class AssestYukle : MonoBehaviour
 	public void SistemGetir()
 	{
 		  path =  Application.dataPath + "/listeler";
-		DirectoryInfo dii = new DirectoryInfo (path);
+		DirectoryInfo klasor = new DirectoryInfo (path);
 		
 		try
 		{
 			GameObject obje;
-			FileInfo[] siralama = dii.GetFiles ();
+			FileInfo[] dosyalar = klasor.GetFiles ();
 
-			for (int i = 0; i < siralama.Length; i++) 
+			for (int i = 0; i < dosyalar.Length; i++) 
 			{
-				string kontrol = siralama [i].Name;
+				string dosyaAdi = dosyalar [i].Name;
 				obje = Instantiate (ornek);
 				obje.transform.SetParent(GameObject.Find("Canvas/RecordPanel/bir/songs/uc").transform,false);
-				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol;
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = dosyaAdi;
 				obje.GetComponent<Numaram>().no = i;
 				
 				char delimiter = '.';
-				string[] substrings = kontrol.Split(delimiter);
+				string[] substrings = dosyaAdi.Split(delimiter);
 
 
 

@@ -59,7 +59,7 @@ public class KayitBaslat : MonoBehaviour
 		path = Application.persistentDataPath;
 		
 		
-		DirectoryInfo dii = new DirectoryInfo (path);
+		DirectoryInfo klasor = new DirectoryInfo (path);
 		
 		
 		
@@ -67,15 +67,15 @@ public class KayitBaslat : MonoBehaviour
 		{
 			GameObject obje;
 			
-			FileInfo[] siralama = dii.GetFiles ();
+			FileInfo[] dosyalar = klasor.GetFiles ();
 			
-			for (int i = 0; i < siralama.Length; i++) 
+			for (int i = 0; i < dosyalar.Length; i++) 
 				
 			{
-				string kontrol = siralama [i].Name;
+				string dosyaAdi = dosyalar [i].Name;
 				obje = Instantiate (ornek);
 				obje.transform.SetParent(GameObject.Find("Canvas/RecordPanel/bir/records/uc").transform,false);
-				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = kontrol;
+				obje.transform.GetChild(0).gameObject.GetComponent<Text>().text = dosyaAdi;
 				
 				
 			}
